@@ -280,6 +280,7 @@ namespace WebExeService
                         }
                     }
                 }
+                bNormalStartService = true;
             }
             catch
             {
