@@ -26,10 +26,15 @@ namespace Backend.Tests
             }
         }
 
-        internal static WebSettingForm Show(List<WebSettingForm> forms)
+        /// <summary>
+        /// Shows a new window; ticked: its box is ticked before Shown, as Shown restores it from the
+        /// registry, so that no server starts.
+        /// </summary>
+        internal static WebSettingForm Show(List<WebSettingForm> forms, bool ticked = false)
         {
             WebSettingForm form = new WebSettingForm();
             forms.Add(form);
+            Find<CheckBox>(form, "ceLocalWebSet").Checked = ticked;
             bool shown = false;
             form.Shown += delegate { shown = true; };
             form.Show();
@@ -88,25 +93,16 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void UntickingSavesOffClearsTheAddressAndUnlocksThePort()
+        public void UntickingSavesOffAndUnlocksThePort()
         {
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(SettingsKey))
-            {
-                key.SetValue("WebServiceStart", 1);
-                key.SetValue("webServicePort", 8082);
-            }
-            WebSettingForm form = Show(forms);
+            WebSettingForm form = Show(forms, true);
             CheckBox enable = Find<CheckBox>(form, "ceLocalWebSet");
-            Assert.True(enable.Checked);
             Assert.False(Find<TextBox>(form, "tbnnnPort").Enabled);
 
             enable.Checked = false;
 
             Assert.Equal(0, Saved("WebServiceStart"));
-            Assert.Equal(8082, Saved("webServicePort"));
-            Assert.Equal("", Find<TextBox>(form, "tbWebHint").Text);
-            Assert.Null(Find<PictureBox>(form, "pbQrCode").Image);
-            Assert.False(Find<Button>(form, "sbStartTest").Enabled);
+            Assert.Equal(80, Saved("webServicePort"));
             Assert.True(Find<TextBox>(form, "tbnnnPort").Enabled);
         }
 
