@@ -18,9 +18,10 @@ using Xunit;
 namespace Backend.Tests
 {
     /// <summary>
-    /// Started as `mono Backend.Tests.exe PORT`, so that Application.StartupPath is this folder, laid
-    /// out as beside WebExeService.exe. Shows WebSettingForm as Program.Main does, types PORT and
-    /// ticks the box; a line on standard input unticks it. Reports the window after each.
+    /// Started as `mono Backend.Tests.exe [PORT]`, so that Application.StartupPath is this folder, laid
+    /// out as beside WebExeService.exe. Shows WebSettingForm as Program.Main does, as the saved state
+    /// restores it, or types PORT and ticks the box; a line on standard input unticks it. Reports the
+    /// window after each.
     /// </summary>
     public static class FormDriver
     {
@@ -28,8 +29,11 @@ namespace Backend.Tests
         public static void Main(string[] args)
         {
             WebSettingForm form = WebSettingFormTests.Show(new List<WebSettingForm>());
-            WebSettingFormTests.Find<TextBox>(form, "tbnnnPort").Text = args[0];
-            WebSettingFormTests.Find<CheckBox>(form, "ceLocalWebSet").Checked = true;
+            if (args.Length > 0)
+            {
+                WebSettingFormTests.Find<TextBox>(form, "tbnnnPort").Text = args[0];
+                WebSettingFormTests.Find<CheckBox>(form, "ceLocalWebSet").Checked = true;
+            }
             Report(form);
             Console.ReadLine();
             WebSettingFormTests.Find<CheckBox>(form, "ceLocalWebSet").Checked = false;
@@ -48,6 +52,11 @@ namespace Backend.Tests
     /// <summary>Needs the stand-in wireless adapter (stubs/wireless-adapter.sh), as the README's test command runs.</summary>
     public class WebAccessTests
     {
+        public WebAccessTests()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(WebSettingFormTests.SettingsKey, false);
+        }
+
         private static string Driven(Process driver)
         {
             while (true)
@@ -62,7 +71,7 @@ namespace Backend.Tests
             }
         }
 
-        private static Process StartDriver(int port)
+        private static Process StartDriver(string port)
         {
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Backend.Tests.exe") + "\" " + port);
             start.UseShellExecute = false;
@@ -143,7 +152,7 @@ namespace Backend.Tests
         public void TickingServesTheStockQueryAtTheShownAddressAndUntickingStopsIt()
         {
             Stock();
-            Process driver = StartDriver(8086);
+            Process driver = StartDriver("8086");
             try
             {
                 string[] ticked = Driven(driver).Split('|');
@@ -173,14 +182,23 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void Port80GivesTheAddressWithoutAPort()
+        public void SavedOnStartsTheServerWhenShownAndPort80GivesTheAddressWithoutAPort()
         {
-            Process driver = StartDriver(80);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(WebSettingFormTests.SettingsKey))
+            {
+                key.SetValue("WebServiceStart", 1);
+                key.SetValue("webServicePort", 80);
+                key.Flush();
+            }
+            Process driver = StartDriver("");
             try
             {
-                string hint = Driven(driver).Split('|')[1];
-                Assert.Contains("端口号为80,", hint);
-                Assert.Contains("访问地址：http://127.0.0.2查询库存", hint);
+                string[] restored = Driven(driver).Split('|');
+                Assert.Contains("端口号为80,", restored[1]);
+                Assert.Contains("访问地址：http://127.0.0.2查询库存", restored[1]);
+                Assert.NotEqual("no QR code", restored[2]);
+                Assert.Equal("port box False", restored[5]);
+                Assert.Contains("id=\"gvStockInfo\"", Get("http://127.0.0.2"));
             }
             finally
             {
