@@ -92,6 +92,7 @@ namespace Backend.Tests
         public void GridViewToExcelWritesTabSeparatedGb2312ThroughItsSaveDialog()
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
+            Ui.WaitForDisplay();
             Form form = new Form();
             DataGridView grid = new DataGridView { AllowUserToAddRows = false };
             grid.Columns.Add("spmc", "商品名称");

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -15,6 +16,29 @@ namespace Backend.Tests
     /// <summary>Drives Mono's WinForms windows and dialogs as a user would.</summary>
     static class Ui
     {
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XOpenDisplay(IntPtr name);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>
+        /// Waits until the X server takes connections: early in a test run under xvfb-run it now and
+        /// then refuses the first, and WinForms never retries.
+        /// </summary>
+        public static void WaitForDisplay()
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            IntPtr display;
+            while ((display = XOpenDisplay(IntPtr.Zero)) == IntPtr.Zero && watch.ElapsedMilliseconds < 30000)
+            {
+                Thread.Sleep(100);
+            }
+            if (watch.ElapsedMilliseconds > 100) Console.Error.WriteLine("DISPLAYWAIT " + watch.ElapsedMilliseconds);
+            Assert.NotEqual(IntPtr.Zero, display);
+            XCloseDisplay(display);
+        }
+
         public static bool WaitFor(Func<bool> condition, int milliseconds = 15000)
         {
             Stopwatch watch = Stopwatch.StartNew();

@@ -32,6 +32,7 @@ namespace Backend.Tests
         /// </summary>
         internal static WebSettingForm Show(List<WebSettingForm> forms, bool ticked = false)
         {
+            Ui.WaitForDisplay();
             WebSettingForm form = new WebSettingForm();
             forms.Add(form);
             Find<CheckBox>(form, "ceLocalWebSet").Checked = ticked;
