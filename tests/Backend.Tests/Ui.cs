@@ -19,24 +19,21 @@ namespace Backend.Tests
         [DllImport("libX11.so.6")]
         private static extern IntPtr XOpenDisplay(IntPtr name);
 
-        [DllImport("libX11.so.6")]
-        private static extern int XCloseDisplay(IntPtr display);
+        private static IntPtr display;
 
         /// <summary>
-        /// Waits until the X server takes connections: early in a test run under xvfb-run it now and
-        /// then refuses the first, and WinForms never retries.
+        /// Waits until the X server takes a connection, and keeps it open, so that the server has a
+        /// client throughout: the first window of a test run now and then met "Could not open
+        /// display", and WinForms never tries again in that process.
         /// </summary>
         public static void WaitForDisplay()
         {
             Stopwatch watch = Stopwatch.StartNew();
-            IntPtr display;
-            while ((display = XOpenDisplay(IntPtr.Zero)) == IntPtr.Zero && watch.ElapsedMilliseconds < 30000)
+            while (display == IntPtr.Zero && (display = XOpenDisplay(IntPtr.Zero)) == IntPtr.Zero && watch.ElapsedMilliseconds < 30000)
             {
                 Thread.Sleep(100);
             }
-            if (watch.ElapsedMilliseconds > 100) Console.Error.WriteLine("DISPLAYWAIT " + watch.ElapsedMilliseconds);
             Assert.NotEqual(IntPtr.Zero, display);
-            XCloseDisplay(display);
         }
 
         public static bool WaitFor(Func<bool> condition, int milliseconds = 15000)
