@@ -10,14 +10,7 @@ namespace NativeWifi
     {
         public enum WlanInterfaceState
         {
-            NotReady = 0,
-            Connected = 1,
-            AdHocNetworkFormed = 2,
-            Disconnecting = 3,
-            Disconnected = 4,
-            Associating = 5,
-            Discovering = 6,
-            Authenticating = 7
+            Connected = 1
         }
 
         [Flags]
@@ -27,10 +20,9 @@ namespace NativeWifi
             HasProfile = 2
         }
 
+        /// <summary>The caller passes 0, no flag.</summary>
         public enum WlanGetAvailableNetworkFlags
         {
-            IncludeAllAdhocProfiles = 1,
-            IncludeAllManualHiddenProfiles = 2
         }
 
         public struct WlanConnectionAttributes

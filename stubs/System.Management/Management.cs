@@ -55,11 +55,6 @@ namespace System.Management
             this.objects = objects;
         }
 
-        public int Count
-        {
-            get { return objects.Count; }
-        }
-
         public IEnumerator GetEnumerator()
         {
             return objects.GetEnumerator();
@@ -126,15 +121,14 @@ namespace System.Management
                         {
                             continue;
                         }
-                        string[] addresses = adapter.GetIPProperties().UnicastAddresses
+                        List<System.Net.IPAddress> addresses = adapter.GetIPProperties().UnicastAddresses
                             .Select(a => a.Address)
-                            .OrderBy(a => a.AddressFamily == AddressFamily.InterNetwork ? 0 : 1)
-                            .Select(a => a.ToString()).ToArray();
+                            .OrderBy(a => a.AddressFamily == AddressFamily.InterNetwork ? 0 : 1).ToList();
                         bool ipEnabled = adapter.OperationalStatus == OperationalStatus.Up &&
-                            adapter.GetIPProperties().UnicastAddresses.Any(a => a.Address.AddressFamily == AddressFamily.InterNetwork);
+                            addresses.Any(a => a.AddressFamily == AddressFamily.InterNetwork);
                         byte[] mac = adapter.GetPhysicalAddress().GetAddressBytes();
                         string macAddress = mac.Length == 0 ? null : string.Join(":", mac.Select(b => b.ToString("X2")));
-                        result.Add(Make("IPEnabled", ipEnabled, "MacAddress", macAddress, "IpAddress", addresses));
+                        result.Add(Make("IPEnabled", ipEnabled, "MacAddress", macAddress, "IpAddress", addresses.Select(a => a.ToString()).ToArray()));
                     }
                     break;
                 case "win32_physicalmedia":
