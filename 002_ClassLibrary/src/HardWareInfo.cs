@@ -75,7 +75,7 @@ namespace ClassLibrary
             for (int i = 0; i < sTemp.Length; i++)
             {
                 char ch = sTemp[i];
-                int ical = Convert.ToInt16(ch);
+                int ical = Convert.ToInt32(ch);
                 if (ical >= 32 && ical <= 126)
                 {
                     str = str + ch;

@@ -16,7 +16,7 @@ namespace ClassLibrary
             {
                 if (strAmountIn.Contains("¥"))
                 {
-                    backvalue = Convert.ToDecimal(strAmountIn.Substring(1));
+                    backvalue = Convert.ToDecimal(strAmountIn.Replace("¥", ""));
                 }
                 else
                 {

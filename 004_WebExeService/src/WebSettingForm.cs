@@ -92,11 +92,13 @@ namespace WebExeService
                 try
                 {
                     RegistryKey key = Registry.CurrentUser;
-                    RegistryKey softwareKey = key.CreateSubKey(@"Software\elsalor\car-maintenance-store-manage");
-                    // Stored as 1 or 0 so that Convert.ToBoolean in Shown reads it back as the
-                    // checkbox state.
-                    softwareKey.SetValue("WebServiceStart", 1);//1:启用web访问功能，0：不启用web访问功能
-                    softwareKey.SetValue("webServicePort", this.tbnnnPort.Amount);
+                    using (RegistryKey softwareKey = key.CreateSubKey(@"Software\elsalor\car-maintenance-store-manage"))
+                    {
+                        // Stored as 1 or 0 so that Convert.ToBoolean in Shown reads it back as the
+                        // checkbox state.
+                        softwareKey.SetValue("WebServiceStart", 1);//1:启用web访问功能，0：不启用web访问功能
+                        softwareKey.SetValue("webServicePort", this.tbnnnPort.Amount);
+                    }
                 }
                 catch
                 {
@@ -111,9 +113,11 @@ namespace WebExeService
                 try
                 {
                     RegistryKey key = Registry.CurrentUser;
-                    RegistryKey softwareKey = key.CreateSubKey(@"Software\elsalor\car-maintenance-store-manage");
-                    softwareKey.SetValue("WebServiceStart", 0);//1:启用web访问功能，0：不启用web访问功能
-                    softwareKey.SetValue("webServicePort", this.tbnnnPort.Amount);
+                    using (RegistryKey softwareKey = key.CreateSubKey(@"Software\elsalor\car-maintenance-store-manage"))
+                    {
+                        softwareKey.SetValue("WebServiceStart", 0);//1:启用web访问功能，0：不启用web访问功能
+                        softwareKey.SetValue("webServicePort", this.tbnnnPort.Amount);
+                    }
                 }
                 catch
                 {
@@ -223,9 +227,8 @@ namespace WebExeService
                     {
                         foreach (var networkss in wlanInterface.GetAvailableNetworkList(0))
                         {
-                            // The flags must equal Connected | HasProfile exactly, not merely
-                            // include them.
-                            if (networkss.profileName == wlanInterface.CurrentConnection.profileName && networkss.flags == (NativeWifi.Wlan.WlanAvailableNetworkFlags.Connected | NativeWifi.Wlan.WlanAvailableNetworkFlags.HasProfile))
+                            // The flags must include Connected and HasProfile; others may be set too.
+                            if (networkss.profileName == wlanInterface.CurrentConnection.profileName && networkss.flags.HasFlag(NativeWifi.Wlan.WlanAvailableNetworkFlags.Connected | NativeWifi.Wlan.WlanAvailableNetworkFlags.HasProfile))
                             {
                                 this.NetDesc = wlanInterface.CurrentConnection.profileName;
                                 break;
@@ -294,8 +297,10 @@ namespace WebExeService
                 try
                 {
                     RegistryKey key = Registry.CurrentUser;
-                    RegistryKey softwareKey = key.CreateSubKey(@"Software\elsalor\car-maintenance-store-manage");
-                    softwareKey.SetValue("webServicePort", this.tbnnnPort.Amount);
+                    using (RegistryKey softwareKey = key.CreateSubKey(@"Software\elsalor\car-maintenance-store-manage"))
+                    {
+                        softwareKey.SetValue("webServicePort", this.tbnnnPort.Amount);
+                    }
                 }
                 catch
                 {

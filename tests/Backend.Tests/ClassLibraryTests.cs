@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Windows.Forms;
 using ClassLibrary;
@@ -58,6 +60,11 @@ namespace Backend.Tests
             Assert.Equal(7, back.Tables["stock"].Rows[0]["kc"]);
             Assert.Null(ZipClass.GetDataZiped(null));
             Assert.Null(UnZipClass.getDataSetFromByte(null));
+
+            // Only a DataSetSurrogate and the types it carries are restored: a DataSet packed as it is is refused.
+            MemoryStream plain = new MemoryStream();
+            new BinaryFormatter().Serialize(plain, ds);
+            Assert.Throws<SerializationException>(() => UnZipClass.getDataSetFromByte(ZipClass.Compress(plain.ToArray())));
         }
 
         [Fact]
