@@ -90,9 +90,9 @@ namespace ClassLibrary
             try
             {
                 string cpuInfo = "";
-                ManagementClass cimobject1 = new ManagementClass("Win32_Processor");
-                ManagementObjectCollection moc1 = cimobject1.GetInstances();
-                foreach (ManagementObject mo in moc1)
+                ManagementClass mc = new ManagementClass("Win32_Processor");
+                ManagementObjectCollection moc = mc.GetInstances();
+                foreach (ManagementObject mo in moc)
                 {
                     cpuInfo = mo.Properties["ProcessorId"].Value.ToString();
                 }
@@ -111,8 +111,8 @@ namespace ClassLibrary
             {
                 string macAddress = "";
                 ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
-                ManagementObjectCollection moc2 = mc.GetInstances();
-                foreach (ManagementObject mo in moc2)
+                ManagementObjectCollection moc = mc.GetInstances();
+                foreach (ManagementObject mo in moc)
                 {
                     if ((bool)mo["IPEnabled"] == true)
                     {
@@ -135,8 +135,8 @@ namespace ClassLibrary
             {
                 string IpAddress = "";
                 ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
-                ManagementObjectCollection moc2 = mc.GetInstances();
-                foreach (ManagementObject mo in moc2)
+                ManagementObjectCollection moc = mc.GetInstances();
+                foreach (ManagementObject mo in moc)
                 {
                     if ((bool)mo["IPEnabled"] == true)
                     {
@@ -204,8 +204,8 @@ namespace ClassLibrary
             {
                 string userName = "";
                 ManagementClass mc = new ManagementClass("Win32_ComputerSystem");
-                ManagementObjectCollection moc2 = mc.GetInstances();
-                foreach (ManagementObject mo in moc2)
+                ManagementObjectCollection moc = mc.GetInstances();
+                foreach (ManagementObject mo in moc)
                 {
                     userName = mo["UserName"].ToString();
                 }
@@ -224,8 +224,8 @@ namespace ClassLibrary
             {
                 string systemType = "";
                 ManagementClass mc = new ManagementClass("Win32_ComputerSystem");
-                ManagementObjectCollection moc2 = mc.GetInstances();
-                foreach (ManagementObject mo in moc2)
+                ManagementObjectCollection moc = mc.GetInstances();
+                foreach (ManagementObject mo in moc)
                 {
                     systemType = mo["SystemType"].ToString();
                 }
@@ -244,8 +244,8 @@ namespace ClassLibrary
             {
                 string totalPhysicalMemory = "";
                 ManagementClass mc = new ManagementClass("Win32_ComputerSystem");
-                ManagementObjectCollection moc2 = mc.GetInstances();
-                foreach (ManagementObject mo in moc2)
+                ManagementObjectCollection moc = mc.GetInstances();
+                foreach (ManagementObject mo in moc)
                 {
                     totalPhysicalMemory = mo["TotalPhysicalMemory"].ToString();
                 }

@@ -14,9 +14,9 @@ namespace ClassLibrary
             zipStream.Write(data, 0, data.Length);
             zipStream.Close();
             outFile.Position = 0;
-            byte[] ZiPbyteData = new byte[outFile.Length];
-            outFile.Read(ZiPbyteData, 0, int.Parse(outFile.Length.ToString()));
-            return ZiPbyteData;
+            byte[] zipByteData = new byte[outFile.Length];
+            outFile.Read(zipByteData, 0, int.Parse(outFile.Length.ToString()));
+            return zipByteData;
         }
 
 

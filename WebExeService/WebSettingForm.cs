@@ -68,8 +68,8 @@ namespace WebExeService
                     strWebAddress = string.Format("http://{0}:{1}", LocalIP, IntPort);
                 }
                 
-                QRCodeEncoder qrcodeEncoder1 = new QRCodeEncoder();
-                Image img = qrcodeEncoder1.Encode(strWebAddress);
+                QRCodeEncoder qrcodeEncoder = new QRCodeEncoder();
+                Image img = qrcodeEncoder.Encode(strWebAddress);
                 this.pbQrCode.Image = img;
                 // Placeholder {3} is NetDesc, filled by GetConnectedWifiName during the address
                 // lookup; it stays empty if no matching profile was found.
@@ -225,10 +225,10 @@ namespace WebExeService
                     if (wlanInterface.InterfaceState == NativeWifi.Wlan.WlanInterfaceState.Connected &&
                         wlanInterface.CurrentConnection.isState == NativeWifi.Wlan.WlanInterfaceState.Connected)
                     {
-                        foreach (var networkss in wlanInterface.GetAvailableNetworkList(0))
+                        foreach (var network in wlanInterface.GetAvailableNetworkList(0))
                         {
                             // The flags must include Connected and HasProfile; others may be set too.
-                            if (networkss.profileName == wlanInterface.CurrentConnection.profileName && networkss.flags.HasFlag(NativeWifi.Wlan.WlanAvailableNetworkFlags.Connected | NativeWifi.Wlan.WlanAvailableNetworkFlags.HasProfile))
+                            if (network.profileName == wlanInterface.CurrentConnection.profileName && network.flags.HasFlag(NativeWifi.Wlan.WlanAvailableNetworkFlags.Connected | NativeWifi.Wlan.WlanAvailableNetworkFlags.HasProfile))
                             {
                                 this.NetDesc = wlanInterface.CurrentConnection.profileName;
                                 break;
