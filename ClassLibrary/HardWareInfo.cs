@@ -71,10 +71,9 @@ namespace ClassLibrary
         private string eraseIllegalCharacters(string sExt)
         {
             string str = "";
-            string sTemp = sExt;
-            for (int i = 0; i < sTemp.Length; i++)
+            for (int i = 0; i < sExt.Length; i++)
             {
-                char ch = sTemp[i];
+                char ch = sExt[i];
                 int ical = Convert.ToInt32(ch);
                 if (ical >= 32 && ical <= 126)
                 {

@@ -15,7 +15,7 @@ namespace ClassLibrary
             zipStream.Close();
             outFile.Position = 0;
             byte[] zipByteData = new byte[outFile.Length];
-            outFile.Read(zipByteData, 0, int.Parse(outFile.Length.ToString()));
+            outFile.Read(zipByteData, 0, (int)outFile.Length);
             return zipByteData;
         }
 
